@@ -23,7 +23,7 @@ namespace ComResProSystem
         }
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            List<object> lst = bll.SelectObject(typeof(User), "Users", "UserName,UserPos,UserTel","ID="+Session["UserID"].ToString());
+            List<object> lst = bll.SelectObject(typeof(User), "Users", "UserName,UserPos,Part","ID="+Session["UserID"].ToString());
             User u= (User)lst[0];
             Dictionary<string, string> ds=new Dictionary<string,string>();
             ds.Add("UserID", Session["UserID"].ToString());
@@ -32,7 +32,7 @@ namespace ComResProSystem
             ds.Add("UserName", u.UserName);
             ds.Add("UserPos", u.UserPos);
             ds.Add("UserPart", u.Part);
-            object obj=bll.CreateObject(typeof(UserLeave), ds);
+            object obj=bll.CreateObject(typeof(Model.UserLeave), ds);
             if (bll.SaveObject(obj,"UserLeave") == 0)
             {
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('申请成功！')", true);

@@ -84,6 +84,20 @@ namespace ComResProSystem.Tests
 
         public string Get(string path) { return Read(http.GetAsync(path).Result); }
 
+        public string PostJson(string path, string json)
+        {
+            return Read(http.PostAsync(path, new StringContent(json, System.Text.Encoding.UTF8, "application/json")).Result);
+        }
+
+        /// <summary>The text of the first element whose id ends with id (a Label's span).</summary>
+        public string Text(string id)
+        {
+            return WebUtility.HtmlDecode(Regex.Match(Html, "id=\"[^\"]*" + id + "\"[^>]*>([^<]*)<").Groups[1].Value);
+        }
+
+        /// <summary>How many times text stands in the page.</summary>
+        public int Count(string text) { return Regex.Matches(Html, Regex.Escape(text)).Count; }
+
         /// <summary>The fields the form posts as the page stands: inputs, checked boxes, chosen options, textareas.</summary>
         public Dictionary<string, string> Fields()
         {
@@ -135,6 +149,13 @@ namespace ComResProSystem.Tests
         public string Event(string target, string argument, params string[] changes)
         {
             return Post(changes.Concat(new[] { "__EVENTTARGET", target, "__EVENTARGUMENT", argument }).ToArray());
+        }
+
+        /// <summary>Follows the postback link (LinkButton, tree node) whose text is text.</summary>
+        public string Link(string text, params string[] changes)
+        {
+            var m = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "<");
+            return Event(m.Groups[1].Value, m.Groups[2].Value, changes);
         }
     }
 }

@@ -19,7 +19,8 @@ namespace ComResProSystem.Tests
         [Fact]
         public void PagesSendStrangersToLogin()
         {
-            foreach (string page in new[] { "Index", "Default", "Tree", "UpdatePassword" })
+            foreach (string page in new[] { "Index", "Default", "Tree", "UpdatePassword", "UserInput", "UserSelect", "UsersMangent", "UserEdit",
+                "PermissionsEdit", "SelectPerson", "LeaveApp", "UserLeave", "LeaveDetail" })
             {
                 var b = new Browser();
                 b.Get(page + ".aspx");

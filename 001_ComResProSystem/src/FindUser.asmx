@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="FindUser.asmx.cs" Class="ComResProSystem.FindUser" %>
