@@ -19,7 +19,7 @@ namespace ComResProSystem
         {
             Dictionary<string, string> Ht = FindControls(form1);
             Ht.Add("AddUser", Session["UserName"].ToString());
-            object wk = bll.CreateObject(typeof(WorkPro), Ht);
+            object wk = bll.CreateObject(typeof(Model.WorkPro), Ht);
             if (bll.SaveObject(wk, "WorkPro") == 0)
             {
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "alert", "alert('添加成功！')", true);

@@ -25,7 +25,7 @@ namespace ComResProSystem
                 int idValue;
                 int.TryParse(Request.QueryString["ID"], out idValue);
                 string id = idValue.ToString();
-                List<object> LS_work = bll.SelectObject(typeof(WorkPro), "WorkPro", "Theme,Contents,AddUser,AddTime", "ID=" + id);
+                List<object> LS_work = bll.SelectObject(typeof(Model.WorkPro), "WorkPro", "Theme,Contents,AddUser,AddTime", "ID=" + id);
                 Model.WorkPro W = (Model.WorkPro)LS_work[0];
                 this.Lb_Theme.Text = W.Theme;
                 this.Lb_AddUser.Text = W.AddUser;

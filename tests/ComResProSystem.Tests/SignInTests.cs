@@ -20,7 +20,9 @@ namespace ComResProSystem.Tests
         public void PagesSendStrangersToLogin()
         {
             foreach (string page in new[] { "Index", "Default", "Tree", "UpdatePassword", "UserInput", "UserSelect", "UsersMangent", "UserEdit",
-                "PermissionsEdit", "SelectPerson", "LeaveApp", "UserLeave", "LeaveDetail" })
+                "PermissionsEdit", "SelectPerson", "LeaveApp", "UserLeave", "LeaveDetail", "WorkPro", "AddWorkPro", "ShowWorkPro", "WorkPlan",
+                "AddWorkPlan", "ShowWorkPlan", "AnnouncementAdd", "AnnouncementManagement", "AnnouncementEdit", "SendMessage", "inbox", "outbox",
+                "usermail" })
             {
                 var b = new Browser();
                 b.Get(page + ".aspx");

@@ -79,10 +79,10 @@ namespace ComResProSystem.Tests
         [Fact]
         public void ManageEmployeesFiltersEditsAndDeletes()
         {
-            for (int i = 1; i <= 3; i++) AddUser("mgr" + i, "财务部", "普通员工");
+            for (int i = 1; i <= 3; i++) AddUser("mgr" + i, "销售部", "部门主管");
             var b = Browser.SignIn();
             b.Get("UsersMangent.aspx");
-            b.Click("Ibt_select", "Dd_Part", "财务部", "Dd_UserPos", "普通员工");
+            b.Click("Ibt_select", "Dd_Part", "销售部", "Dd_UserPos", "部门主管");
             Assert.Equal("2", b.Text("Lb_Total"));
             Assert.Contains(">mgr2<", b.Html);
             b.Click("Ibt_Next");
