@@ -35,7 +35,7 @@ namespace ComResProSystem
             object ob = bll.CreateObject(typeof(Model.ProIn), dic);
             if (bll.SaveObject(ob, "ProIn") == 0)
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('操作成功！')", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('操作成功！');", true);
                 this.Tb_ProCount.Text = "";
                 this.Tb_ProName.Text = "";
                 this.Tb_ProStyle.Text = "";
@@ -44,7 +44,7 @@ namespace ComResProSystem
             }
             else
             {
-                ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('操作失败！')", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('操作失败！');", true);
             }
         }
         protected void Ibt_Check_Click(object sender, ImageClickEventArgs e)

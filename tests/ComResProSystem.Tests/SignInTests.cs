@@ -22,7 +22,7 @@ namespace ComResProSystem.Tests
             foreach (string page in new[] { "Index", "Default", "Tree", "UpdatePassword", "UserInput", "UserSelect", "UsersMangent", "UserEdit",
                 "PermissionsEdit", "SelectPerson", "LeaveApp", "UserLeave", "LeaveDetail", "WorkPro", "AddWorkPro", "ShowWorkPro", "WorkPlan",
                 "AddWorkPlan", "ShowWorkPlan", "AnnouncementAdd", "AnnouncementManagement", "AnnouncementEdit", "SendMessage", "inbox", "outbox",
-                "usermail" })
+                "usermail", "ProductIn", "ProductOut", "Stock_taking" })
             {
                 var b = new Browser();
                 b.Get(page + ".aspx");
