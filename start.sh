@@ -15,6 +15,7 @@ error_log $run/error.log;
 events {}
 http {
   access_log off;
+  charset utf-8;
   client_body_temp_path $run; fastcgi_temp_path $run; proxy_temp_path $run; uwsgi_temp_path $run; scgi_temp_path $run;
   server {
     listen 127.0.0.1:$port;

@@ -79,6 +79,7 @@ namespace ComResProSystem.Tests
         string Read(HttpResponseMessage response)
         {
             Url = response.RequestMessage.RequestUri;
+            if (response.Content.Headers.ContentType.MediaType == "text/html") Assert.Equal("utf-8", response.Content.Headers.ContentType.CharSet);
             return Html = response.Content.ReadAsStringAsync().Result;
         }
 
