@@ -110,10 +110,10 @@ namespace ComResProSystem
                 if (now >= 1 && now <= total)
                 {
                     BindLeaveinfo(now);
+                    PageCount(3);
                     Lb_Now.Text = now.ToString();
                     setEnable();
                     Tb_goto.Text = "";
-                    PageCount(3);
                 }
                 else
                 {

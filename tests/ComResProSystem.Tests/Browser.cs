@@ -35,6 +35,7 @@ namespace ComResProSystem.Tests
                 catch (Exception) { }
                 Thread.Sleep(1000);
             }
+            Dispose();
             throw new Exception("the app did not start");
         }
 

@@ -153,11 +153,16 @@ namespace ComResProSystem.Tests
             }
             Assert.Equal("申请离职|leave1|普通员工|人事部|回家", Server.Sql("SELECT Applicationstate, UserName, UserPos, UserPart, LeaveRea FROM UserLeave WHERE UserID=" + Id("leave1")));
 
+            for (int i = 0; i < 3; i++) Server.Sql("INSERT INTO UserLeave (UserName, UserPart, UserPos, Applicationstate) VALUES ('more', '人事部', '普通员工', '申请离职');");
             var b = Browser.SignIn();
             b.Get("UserLeave.aspx");
             b.Click("Ibt_select", "Dd_Part", "人事部", "Dd_UserPos", "普通员工");
             Assert.Contains(">leave1<", b.Html);
             Assert.DoesNotContain(">leave2<", b.Html);
+            b.Click("Ibt_goto", "Tb_goto", "2");
+            Assert.Equal("2", b.Text("Lb_Now"));
+            Assert.Equal("2", b.Text("Lb_Total"));
+            b.Click("Ibt_Firsr");
             string leaveId = Server.Sql("SELECT ID FROM UserLeave WHERE UserName='leave1'");
             b.Link("审核");
             Assert.Contains("LeaveDetail.aspx?ID=" + leaveId + "&&UserID=" + Id("leave1"), b.Html);
