@@ -51,6 +51,11 @@ namespace ComResProSystem.Tests
             return output;
         }
 
+        public static void AddUser(string name, string part, string pos, int sex = 1)
+        {
+            Sql("INSERT INTO Users (UserName, Part, UserPos, Sex, UserAge) VALUES ('" + name + "', '" + part + "', '" + pos + "', " + sex + ", '20');");
+        }
+
         public void Dispose()
         {
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();

@@ -55,7 +55,8 @@ namespace ComResProSystem.Tests
         [Fact]
         public void SendMailToPeoplePickedFromTheTree()
         {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('mailto1', '物流部', '普通员工'); INSERT INTO Users (UserName, Part, UserPos) VALUES ('mailto2', '物流部', '普通员工');");
+            Server.AddUser("mailto1", "物流部", "普通员工");
+            Server.AddUser("mailto2", "物流部", "普通员工");
             var b = Browser.SignIn();
             b.Get("SendMessage.aspx");
             b.Link("物流部");
@@ -78,7 +79,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void InboxFiltersReadsAndHidesMail()
         {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('inboxer', '人事部', '普通员工');");
+            Server.AddUser("inboxer", "人事部", "普通员工");
             for (int i = 1; i <= 4; i++) Mail(i < 3 ? "senderA" : "senderB", "inboxer", "in" + i, "2020-0" + i + "-01 08:00:00");
             var b = Browser.SignIn("inboxer", "123456");
             b.Get("inbox.aspx");
@@ -110,7 +111,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void OutboxFiltersReadsAndHidesMail()
         {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('outboxer', '人事部', '普通员工');");
+            Server.AddUser("outboxer", "人事部", "普通员工");
             for (int i = 1; i <= 4; i++) Mail("outboxer", i < 3 ? "getterA" : "getterB", "out" + i, "2020-0" + i + "-01 08:00:00");
             var b = Browser.SignIn("outboxer", "123456");
             b.Get("outbox.aspx");
@@ -129,7 +130,7 @@ namespace ComResProSystem.Tests
             b.Link("删除所选", "Rp_mail$ctl00$Ck_Check", "on");
             Assert.Contains("alert('删除成功！')", b.Html);
             Assert.DoesNotContain(">out1<", b.Html);
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('getterA', '人事部', '普通员工');");
+            Server.AddUser("getterA", "人事部", "普通员工");
             var getter = Browser.SignIn("getterA", "123456");
             getter.Get("inbox.aspx");
             Assert.Contains(">out1<", getter.Html);

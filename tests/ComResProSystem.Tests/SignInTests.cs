@@ -47,8 +47,8 @@ namespace ComResProSystem.Tests
             Assert.Matches("href=\"UserInput.aspx\"[^>]*target=\"I2\"", tree);
             Assert.Equal(16, Regex.Matches(tree, "target=\"I2\"").Count);
 
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('menuuser', '技术部', '普通员工');"
-                + "INSERT INTO UserPermissions (UserID, AuthorityID) SELECT ID, 6 FROM Users WHERE UserName='menuuser';"
+            Server.AddUser("menuuser", "技术部", "普通员工");
+            Server.Sql("INSERT INTO UserPermissions (UserID, AuthorityID) SELECT ID, 6 FROM Users WHERE UserName='menuuser';"
                 + "INSERT INTO UserPermissions (UserID, AuthorityID) SELECT ID, 22 FROM Users WHERE UserName='menuuser';");
             tree = Browser.SignIn("menuuser", "123456").Get("Tree.aspx");
             Assert.Contains(">个人设置<", tree);
@@ -60,7 +60,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void ChangePasswordNeedsTheOldOne()
         {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('pwuser', '技术部', '普通员工');");
+            Server.AddUser("pwuser", "技术部", "普通员工");
             var b = Browser.SignIn("pwuser", "123456");
             b.Get("UpdatePassword.aspx");
             Assert.Contains("alert('请输入正确的密码！')", b.Click("Ibt_Submit", "Tb_PassWord", "bad", "Tb_New", "n1", "Tb_confirm", "n1"));

@@ -6,11 +6,6 @@ namespace ComResProSystem.Tests
     [Collection("app")]
     public class StaffTests
     {
-        static void AddUser(string name, string part, string pos, int sex = 1)
-        {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos, Sex, UserAge) VALUES ('" + name + "', '" + part + "', '" + pos + "', " + sex + ", '20');");
-        }
-
         static string Id(string name) { return Server.Sql("SELECT ID FROM Users WHERE UserName='" + name + "'"); }
 
         [Fact]
@@ -32,7 +27,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void FindEmployeesPagesByThree()
         {
-            for (int i = 1; i <= 4; i++) AddUser("find" + i, "市场部", i == 4 ? "部门主管" : "普通员工");
+            for (int i = 1; i <= 4; i++) Server.AddUser("find" + i, "市场部", i == 4 ? "部门主管" : "普通员工");
             var b = Browser.SignIn();
             b.Get("UserSelect.aspx");
             b.Click("Ibt_select", "Dd_Part", "市场部");
@@ -64,7 +59,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void NameSuggestionsComeFromTheService()
         {
-            for (int i = 0; i < 12; i++) AddUser("sugg" + i, "后勤部", "普通员工");
+            for (int i = 0; i < 12; i++) Server.AddUser("sugg" + i, "后勤部", "普通员工");
             Server.Sql("INSERT INTO mail (Recipients, Theme, Senduser) VALUES ('suggto', 't', 'admin');");
             var b = Browser.SignIn();
             string users = b.PostJson("FindUser.asmx/Users", "{\"prefixText\":\"sugg\",\"count\":10}");
@@ -79,7 +74,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void ManageEmployeesFiltersEditsAndDeletes()
         {
-            for (int i = 1; i <= 3; i++) AddUser("mgr" + i, "销售部", "部门主管");
+            for (int i = 1; i <= 3; i++) Server.AddUser("mgr" + i, "销售部", "部门主管");
             var b = Browser.SignIn();
             b.Get("UsersMangent.aspx");
             b.Click("Ibt_select", "Dd_Part", "销售部", "Dd_UserPos", "部门主管");
@@ -97,7 +92,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void EditEmployeeShowsAndSavesTheRecord()
         {
-            AddUser("edit1", "技术部", "普通员工", 0);
+            Server.AddUser("edit1", "技术部", "普通员工", 0);
             var b = Browser.SignIn();
             b.Get("UserEdit.aspx?ID=" + Id("edit1"));
             Assert.Equal("edit1", b.Fields()["Tb_UserName"]);
@@ -112,7 +107,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void PermissionsAreReplacedAndShapeTheMenu()
         {
-            AddUser("perm1", "技术部", "普通员工");
+            Server.AddUser("perm1", "技术部", "普通员工");
             string id = Id("perm1");
             Server.Sql("INSERT INTO UserPermissions (UserID, AuthorityID) VALUES (" + id + ", 6); INSERT INTO UserPermissions (UserID, AuthorityID) VALUES (" + id + ", 22);");
             var b = Browser.SignIn();
@@ -131,7 +126,7 @@ namespace ComResProSystem.Tests
         [Fact]
         public void PickAPersonByDepartment()
         {
-            AddUser("pick1", "财务部", "普通员工");
+            Server.AddUser("pick1", "财务部", "普通员工");
             var b = Browser.SignIn();
             b.Get("SelectPerson.aspx");
             Assert.Contains(">财务部<", b.Html);
@@ -143,8 +138,8 @@ namespace ComResProSystem.Tests
         [Fact]
         public void ResignationIsRequestedReviewedAndApproved()
         {
-            AddUser("leave1", "人事部", "普通员工");
-            AddUser("leave2", "技术部", "普通员工");
+            Server.AddUser("leave1", "人事部", "普通员工");
+            Server.AddUser("leave2", "技术部", "普通员工");
             foreach (string name in new[] { "leave1", "leave2" })
             {
                 var u = Browser.SignIn(name, "123456");

@@ -6,16 +6,11 @@ namespace ComResProSystem.Tests
     [Collection("app")]
     public class WorkTests
     {
-        static void AddUser(string name, string part, string pos)
-        {
-            Server.Sql("INSERT INTO Users (UserName, Part, UserPos) VALUES ('" + name + "', '" + part + "', '" + pos + "');");
-        }
-
         static string Id(string table, string theme) { return Server.Sql("SELECT ID FROM " + table + " WHERE Theme='" + theme + "'"); }
 
         static void AddListShowDelete(string list, string table, string add, string query, string adder, string own, string added, string show, string rp)
         {
-            AddUser(adder, "销售部", "普通员工");
+            Server.AddUser(adder, "销售部", "普通员工");
             var b = Browser.SignIn(adder, "123456");
             b.Get(list + ".aspx");
             b.Link(add);
@@ -61,9 +56,9 @@ namespace ComResProSystem.Tests
         [Fact]
         public void SubordinatesPlansFollowThePosition()
         {
-            AddUser("subhead", "财务部", "部门主管");
-            AddUser("substaff", "财务部", "普通员工");
-            AddUser("subother", "人事部", "普通员工");
+            Server.AddUser("subhead", "财务部", "部门主管");
+            Server.AddUser("substaff", "财务部", "普通员工");
+            Server.AddUser("subother", "人事部", "普通员工");
             foreach (string u in new[] { "subhead", "substaff", "subother" })
                 Server.Sql("INSERT INTO WorkPro (Theme, AddUser) VALUES ('plan of " + u + "', '" + u + "');");
 
