@@ -23,7 +23,7 @@ namespace SqlServerStandIn
         static readonly Regex Dbo = new Regex(@"\bdbo\.", RegexOptions.IgnoreCase);
         readonly SqliteCommand inner = new SqliteCommand();
 
-        public static string Rewrite(string sql)
+        static string Rewrite(string sql)
         {
             sql = Dbo.Replace(sql, "");
             return Top.Replace(sql, "SELECT $2 LIMIT $1");
