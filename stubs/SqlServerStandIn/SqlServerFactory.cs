@@ -1,8 +1,11 @@
 // Stand-in for SQL Server, which cannot run here: a DbProviderFactory whose connections are
 // Mono.Data.Sqlite connections and whose commands hand their text to SQLite after rewriting only
-// what SQLite lacks of the T-SQL the pages write ("SELECT TOP n ..." and the "dbo." prefix).
+// what SQLite lacks of the T-SQL the pages write ("SELECT TOP n ...", the "dbo." prefix, and quoted
+// dates, which SQL Server reads as dates and SQLite would compare as text: they become yyyy-MM-dd HH:mm:ss).
+using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -21,11 +24,21 @@ namespace SqlServerStandIn
     {
         static readonly Regex Top = new Regex(@"^\s*SELECT\s+TOP\s+(\d+)\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         static readonly Regex Dbo = new Regex(@"\bdbo\.", RegexOptions.IgnoreCase);
+        static readonly Regex Literal = new Regex(@"'((?:[^']|'')*)'");
+        static readonly Regex DateShape = new Regex(@"^(\d{4}[-/]\d{1,2}[-/]\d{1,2}|\d{1,2}/\d{1,2}/\d{4})( \d{1,2}:\d{2}(:\d{2})?)?$");
         readonly SqliteCommand inner = new SqliteCommand();
+
+        static string Dated(Match literal)
+        {
+            DateTime date;
+            string text = literal.Groups[1].Value;
+            if (!DateShape.IsMatch(text) || !DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date)) return literal.Value;
+            return "'" + date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+        }
 
         static string Rewrite(string sql)
         {
-            sql = Dbo.Replace(sql, "");
+            sql = Literal.Replace(Dbo.Replace(sql, ""), Dated);
             return Top.Replace(sql, "SELECT $2 LIMIT $1");
         }
 

@@ -173,5 +173,24 @@ namespace ComResProSystem.Tests
             gone.Get("Login.aspx");
             Assert.Contains("用户名或密码错误", gone.Click("IBt_Submit", "Tb_UserName", "leave1", "Tb_Password", "123456"));
         }
+
+        [Fact]
+        public void ANewEmployeeNeverTakesARemovedOnesPermissions()
+        {
+            Server.AddUser("gone1", "财务部", "部门主管");
+            Server.Sql("INSERT INTO UserPermissions (UserID, AuthorityID) VALUES (" + Id("gone1") + ", 6);");
+            var b = Browser.SignIn();
+            b.Get("UsersMangent.aspx");
+            b.Click("Ibt_select", "Dd_Part", "财务部", "Dd_UserPos", "部门主管");
+            b.Event("Gv_User", "Delete$" + Regex.Matches(b.Html.Remove(b.Html.IndexOf(">gone1<")), "Delete\\$").Count);
+            Assert.Equal("", Id("gone1"));
+            b.Get("UserInput.aspx");
+            Assert.Contains("alert('数据添加成功！')", b.Click("Ibt_Submit", "Tb_UserName", "after1", "Dd_UserPos", "普通员工", "Dd_Part", "财务部", "Sex", "Rb_Man"));
+            b.Get("PermissionsEdit.aspx?ID=" + Id("after1"));
+            Assert.Equal(0, b.Count("checked=\"checked\""));
+            string tree = Browser.SignIn("after1", "123456").Get("Tree.aspx");
+            Assert.Contains(">企业资源管理平台<", tree);
+            Assert.DoesNotContain("个人设置", tree);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ComResProSystem.Tests
@@ -63,6 +64,22 @@ namespace ComResProSystem.Tests
 
             b.Event("Dd_Type", "", "Dd_Type", "库存盘点");
             Assert.Contains("name=\"Tb_Begin\" disabled=\"disabled\"", b.Html);
+        }
+
+        [Fact]
+        public void RecordsTakeTypedDatesAsDates()
+        {
+            Server.Sql("INSERT INTO ProOut (ProName, ProCount, PersonName, ProOutTime) VALUES ('stkC', 3, 'p2', '2021-01-05 10:00:00');");
+            var b = Browser.SignIn();
+            b.Get("Stock_taking.aspx");
+            b.Event("Dd_Type", "", "Dd_Type", "出库记录");
+            b.Click("Ibt_Submit", "Dd_ProName", "-请选择-", "Tb_Begin", "2021-01-05", "Tb_End", "2021-01-06");
+            string shown = Regex.Match(b.Html, "<td>stkC</td><td>3</td><td>p2</td><td>[^<]*</td><td>([^<]*)</td>").Groups[1].Value;
+            foreach (string[] range in new[] { new[] { "2021/01/05", "2021/1/6" }, new[] { shown, shown } })
+            {
+                b.Click("Ibt_Submit", "Dd_ProName", "-请选择-", "Tb_Begin", range[0], "Tb_End", range[1]);
+                Assert.Contains("<td>stkC</td><td>3</td><td>p2</td>", b.Html);
+            }
         }
     }
 }

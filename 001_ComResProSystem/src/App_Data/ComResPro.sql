@@ -1,18 +1,18 @@
 -- 企业资源管理平台数据库：表结构与初始数据（用户 admin，密码 admin）
-CREATE TABLE Users (ID INTEGER PRIMARY KEY, UserName nvarchar(50) NOT NULL UNIQUE, [PassWord] nvarchar(50) NOT NULL DEFAULT '123456',
+CREATE TABLE Users (ID INTEGER PRIMARY KEY AUTOINCREMENT, UserName nvarchar(50) NOT NULL UNIQUE, [PassWord] nvarchar(50) NOT NULL DEFAULT '123456',
   Sex bit, UserAge nvarchar(10), UserBrith nvarchar(20), UserPos nvarchar(20), UserTel nvarchar(20), Part nvarchar(20), Address nvarchar(200));
-CREATE TABLE Authority (ID INTEGER PRIMARY KEY, NodeText nvarchar(50), NodeURL nvarchar(200), NodeImage nvarchar(200), NodeDes nvarchar(200), ParentID nvarchar(10));
-CREATE TABLE UserPermissions (ID INTEGER PRIMARY KEY, UserID int, AuthorityID int);
-CREATE TABLE Announcement (ID INTEGER PRIMARY KEY, Title nvarchar(100), Contents ntext, Author nvarchar(50), ReleaseTime datetime DEFAULT (datetime('now','localtime')));
-CREATE TABLE mail (ID INTEGER PRIMARY KEY, Recipients nvarchar(50), Theme nvarchar(100), Senduser nvarchar(50), MailContents ntext,
+CREATE TABLE Authority (ID INTEGER PRIMARY KEY AUTOINCREMENT, NodeText nvarchar(50), NodeURL nvarchar(200), NodeImage nvarchar(200), NodeDes nvarchar(200), ParentID nvarchar(10));
+CREATE TABLE UserPermissions (ID INTEGER PRIMARY KEY AUTOINCREMENT, UserID int, AuthorityID int);
+CREATE TABLE Announcement (ID INTEGER PRIMARY KEY AUTOINCREMENT, Title nvarchar(100), Contents ntext, Author nvarchar(50), ReleaseTime datetime DEFAULT (datetime('now','localtime')));
+CREATE TABLE mail (ID INTEGER PRIMARY KEY AUTOINCREMENT, Recipients nvarchar(50), Theme nvarchar(100), Senduser nvarchar(50), MailContents ntext,
   SendTime datetime DEFAULT (datetime('now','localtime')), UserState int DEFAULT 0, ReState int DEFAULT 0, State int DEFAULT 0);
-CREATE TABLE UserLeave (ID INTEGER PRIMARY KEY, UserID int, LeaveRea ntext, ApplicationTime datetime DEFAULT (datetime('now','localtime')),
+CREATE TABLE UserLeave (ID INTEGER PRIMARY KEY AUTOINCREMENT, UserID int, LeaveRea ntext, ApplicationTime datetime DEFAULT (datetime('now','localtime')),
   Applicationstate nvarchar(20), Note ntext, UserName nvarchar(50), UserPos nvarchar(20), UserPart nvarchar(20));
-CREATE TABLE WorkPlan (ID INTEGER PRIMARY KEY, Theme nvarchar(100), Contents ntext, AddUser nvarchar(50), AddTime datetime DEFAULT (datetime('now','localtime')));
-CREATE TABLE WorkPro (ID INTEGER PRIMARY KEY, Theme nvarchar(100), Contents ntext, AddUser nvarchar(50), AddTime datetime DEFAULT (datetime('now','localtime')));
-CREATE TABLE ProIn (ID INTEGER PRIMARY KEY, ProName nvarchar(50), ProStyle nvarchar(50), ProCount nvarchar(20), ProPrice nvarchar(20),
+CREATE TABLE WorkPlan (ID INTEGER PRIMARY KEY AUTOINCREMENT, Theme nvarchar(100), Contents ntext, AddUser nvarchar(50), AddTime datetime DEFAULT (datetime('now','localtime')));
+CREATE TABLE WorkPro (ID INTEGER PRIMARY KEY AUTOINCREMENT, Theme nvarchar(100), Contents ntext, AddUser nvarchar(50), AddTime datetime DEFAULT (datetime('now','localtime')));
+CREATE TABLE ProIn (ID INTEGER PRIMARY KEY AUTOINCREMENT, ProName nvarchar(50), ProStyle nvarchar(50), ProCount nvarchar(20), ProPrice nvarchar(20),
   ProPerName nvarchar(50), ProPerInName nvarchar(50), ProInTime datetime DEFAULT (datetime('now','localtime')));
-CREATE TABLE ProOut (ID INTEGER PRIMARY KEY, ProName nvarchar(50), ProCount nvarchar(20), PersonName nvarchar(50), ProOutPreName nvarchar(50),
+CREATE TABLE ProOut (ID INTEGER PRIMARY KEY AUTOINCREMENT, ProName nvarchar(50), ProCount nvarchar(20), PersonName nvarchar(50), ProOutPreName nvarchar(50),
   ProOutTime datetime DEFAULT (datetime('now','localtime')));
 
 INSERT INTO Users (ID, UserName, [PassWord], Sex, UserAge, UserPos, Part) VALUES (1, 'admin', 'admin', 1, '30', '部门主管', '人事部');
