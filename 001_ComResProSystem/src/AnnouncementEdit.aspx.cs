@@ -37,6 +37,7 @@ namespace ComResProSystem
             int.TryParse(Request.QueryString["ID"], out idValue);
             string id = idValue.ToString();
             List<object> LS_Ann = bll.SelectObject(typeof(Model.Announcement), "Announcement", "Title,Contents", "ID=" + id);
+            if (LS_Ann.Count == 0) return;
             this.Tb_Title.Text = ((Model.Announcement)LS_Ann[0]).Title;
             this.Ed_Contents.Content = ((Model.Announcement)LS_Ann[0]).Contents;
         }

@@ -178,10 +178,12 @@ namespace ComResProSystem
             {
                 string ID = e.CommandArgument.ToString();
                 string recordNow = Lb_Now.Text;
-                // A return of 0 means the delete succeeded; only then is the current page rebound.
+                // A return of 0 means the delete succeeded; only then is the total counted again and
+                // the current page, or the last one left, rebound.
                 if (bll.Delete0bject("Announcement", "ID=" + ID) == 0)
                 {
-                    Tb_goto.Text = recordNow;
+                    Lb_Total.Text = Math.Max(1, bll.SelPageCount("Announcement", Contidion(), 3)).ToString();
+                    Tb_goto.Text = Math.Min(Convert.ToInt32(recordNow), Convert.ToInt32(Lb_Total.Text)).ToString();
                     object ag1 = null;
                     ImageClickEventArgs ag2 = null;
                     // The handler never reads its arguments, so null is passed; the current page

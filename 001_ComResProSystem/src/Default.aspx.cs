@@ -20,6 +20,7 @@ namespace ComResProSystem
         }
         protected void Lbt_cancel_Click(object sender, EventArgs e)
         {
+            Session.Abandon();
             Response.Redirect("Login.aspx");
         }
     }

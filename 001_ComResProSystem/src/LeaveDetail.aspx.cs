@@ -26,6 +26,7 @@ namespace ComResProSystem
             int leaveId;
             int.TryParse(ID, out leaveId);
             List<Object> userleavelist = bll.SelectObject(typeof(Model.UserLeave),"UserLeave","*", "ID="+leaveId);
+            if (userleavelist.Count == 0) return;
             Model.UserLeave user = (Model.UserLeave)userleavelist[0];
             Lb_UserName.Text= user.UserName;
             Lb_UserPart.Text = user.UserPart;
@@ -37,7 +38,9 @@ namespace ComResProSystem
 
         protected void Ibt_submit_Click(object sender, ImageClickEventArgs e)
         {
-            if (Dd_Type.Text == "同意离职")
+            //只有拥有“离职审核”(UserLeave.aspx)权限的用户才能审批
+            if (Dd_Type.Text == "同意离职" && bll.SelectObject(typeof(Model.UserPermissions), "UserPermissions", "ID",
+                "UserID=@p0 AND AuthorityID IN (SELECT ID FROM Authority WHERE NodeURL='UserLeave.aspx')", Session["UserID"]).Count > 0)
             {
                 int id = Convert.ToInt32(Request.QueryString["ID"]);
                 int UserID = Convert.ToInt32(Request.QueryString["UserID"]);

@@ -33,6 +33,7 @@ namespace ComResProSystem
             {
                 string str= TreeView1.SelectedValue;
                DataTable dt= bll.gettable("SELECT UserName FROM dbo.Users WHERE Part='"+str.Replace("'", "''")+"'");
+               TreeView1.SelectedNode.ChildNodes.Clear();
                foreach (DataRow dr in dt.Rows)
                {
                    TreeView1.SelectedNode.ChildNodes.Add(new TreeNode(dr["UserName"].ToString(),dr["UserName"].ToString()));
@@ -41,7 +42,7 @@ namespace ComResProSystem
             if (this.TreeView1.SelectedNode.Depth == 1)
             {
                 string str = TreeView1.SelectedValue;
-                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "close", "window.parent.returnValue='" + str + "';window.close();", true);
+                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "close", "window.parent.returnValue='" + HttpUtility.JavaScriptStringEncode(str) + "';window.close();", true);
             }
         }
 

@@ -36,6 +36,7 @@ namespace ComResProSystem
                 DataTable dt = userbll.gettable("SELECT UserName FROM dbo.Users WHERE Part='" + sql.Replace("'", "''") + "'");
                 //先将孩子遍历出来
                 TreeNode tnode = Tv_Person.SelectedNode;
+                tnode.ChildNodes.Clear();
       
                 //循环点中的数据作为父结点
                 for (int i = 0; i < dt.Rows.Count; i++)

@@ -30,8 +30,9 @@ namespace ComResProSystem
                 int id;
                 int.TryParse(Id, out id);
                 List<object> lstl = bll.SelectObject(typeof(Model.WorkPlan), "WorkPlan", "Theme,AddUser,Contents,AddTime", "ID="+id);
+                if (lstl.Count == 0) return;
                 Model.WorkPlan WorkPlan = (Model.WorkPlan)lstl[0];
-                Lb_Theme.Text = WorkPlan.Theme;
+                Lb_Theme.Text = HttpUtility.HtmlEncode(WorkPlan.Theme);
                 Lb_AddUser.Text = WorkPlan.AddUser;
                 Lb_AddTime.Text = WorkPlan.AddTime;
                 Tb_Contents.Text = WorkPlan.Contents;

@@ -26,8 +26,9 @@ namespace ComResProSystem
                 int.TryParse(Request.QueryString["ID"], out idValue);
                 string id = idValue.ToString();
                 List<object> LS_work = bll.SelectObject(typeof(Model.WorkPro), "WorkPro", "Theme,Contents,AddUser,AddTime", "ID=" + id);
+                if (LS_work.Count == 0) return;
                 Model.WorkPro W = (Model.WorkPro)LS_work[0];
-                this.Lb_Theme.Text = W.Theme;
+                this.Lb_Theme.Text = HttpUtility.HtmlEncode(W.Theme);
                 this.Lb_AddUser.Text = W.AddUser;
                 this.Lb_AddTime.Text = W.AddTime;
                 this.Tb_Contents.Text = W.Contents;

@@ -31,7 +31,7 @@ namespace ComResProSystem
             string ID = id.ToString();
             //得到需要进行修改的数据
             List<object> obj = bll.SelectObject(typeof(Model.User),"Users","UserName,UserAge,UserBrith,UserPos,Part,UserTel,[PassWord],Sex,[Address]","ID="+ID );
-            // Assumes at least one row; indexing an empty list throws.
+            if (obj.Count == 0) return;
             Model.User u = (Model.User)obj[0];
             //改变页面显示数据
             Tb_UserName.Text = u.UserName;

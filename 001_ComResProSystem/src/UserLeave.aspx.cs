@@ -105,7 +105,8 @@ namespace ComResProSystem
         {
             if (Tb_goto.Text != "")
             {
-                int now = Convert.ToInt32(Tb_goto.Text);
+                int now;
+                int.TryParse(Tb_goto.Text, out now);
                 int total = Convert.ToInt32(Lb_Total.Text);
                 if (now >= 1 && now <= total)
                 {

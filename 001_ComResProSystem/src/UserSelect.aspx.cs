@@ -185,9 +185,10 @@ namespace ComResProSystem
         {
             if (Tb_goto.Text != "")
             {
-                // Convert.ToInt32 throws on non-numeric text; only 1..total is bound, anything
-                // else just clears the box.
-                int pagenow = Convert.ToInt32(Tb_goto.Text);
+                // Non-numeric text parses as 0; only 1..total is bound, anything else just clears
+                // the box.
+                int pagenow;
+                int.TryParse(Tb_goto.Text, out pagenow);
                 int pagecunt = Convert.ToInt32(Lb_Total.Text);
                 if (pagenow >= 1 && pagenow <= pagecunt)
                 {

@@ -119,7 +119,8 @@ namespace ComResProSystem
         {
             if (Tb_goto.Text != "")
             {
-                int i = Convert.ToInt32(this.Tb_goto.Text);
+                int i;
+                int.TryParse(this.Tb_goto.Text, out i);
                 int total = Convert.ToInt32(this.Lb_Total.Text);
                 if (i >= 1 && i <= total)
                 {
@@ -149,6 +150,7 @@ namespace ComResProSystem
             if (i == 0)
             {
                 ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "ajaxjs", "alert('删除成功！')", true);
+                Ibt_select_Click(null, null);
             }
         }
     }

@@ -12,7 +12,7 @@
             <asp:Repeater ID="Rp_Plan" runat="server">
                 <ItemTemplate>
                     <tr><td><asp:CheckBox ID="Ck_Check" runat="server" /></td><td><asp:Label ID="Lb_ID" runat="server" Text='<%# Eval("ID") %>' /></td>
-                        <td><a href='ShowWorkPlan.aspx?ID=<%# Eval("ID") %>'><%# Eval("Theme") %></a></td><td><%# Eval("AddUser") %></td><td><%# Eval("AddTime") %></td></tr>
+                        <td><a href='ShowWorkPlan.aspx?ID=<%# Eval("ID") %>'><%# HttpUtility.HtmlEncode(Eval("Theme")) %></a></td><td><%# Eval("AddUser") %></td><td><%# Eval("AddTime") %></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
         </table>

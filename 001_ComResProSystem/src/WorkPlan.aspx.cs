@@ -77,6 +77,9 @@ namespace ComResProSystem
             }
             else
             {
+                Rp_Plan.DataSource = new List<object>();
+                Rp_Plan.DataBind();
+                div.Attributes.Add("style", "width:80%;margin:0px auto;display:none");
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('改员工没有下属！')", true);
             }
             
@@ -100,7 +103,7 @@ namespace ComResProSystem
                         for(int i=0;i<lst.Count;i++)
                         {
                             User user = (User)lst[i];
-                            Sql += "'" + user.UserName+ "',";
+                            Sql += "'" + user.UserName.Replace("'", "''")+ "',";
                         }
                         if (Sql != "")
                         {
@@ -117,12 +120,12 @@ namespace ComResProSystem
                         if (userpos == "部门主管")
                         {
                             //2 查询出属于当前登录人部门下的普通员工
-                            List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='"+logiuser.Part+"' and UserPos='普通员工'");
+                            List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='"+logiuser.Part.Replace("'", "''")+"' and UserPos='普通员工'");
                             //3 加入条件，如果当前登录的是admin,查询出所有的部门主管；如果登录的是部门主管，查询出其对应的部门的普通员工
                             for (int i = 0; i < lstusers.Count; i++)
                             {
                                 User user = (User)lstusers[i];
-                                Sql += "'" + user.UserName + "',";
+                                Sql += "'" + user.UserName.Replace("'", "''") + "',";
                             }
                             if (Sql != "")
                             {
@@ -188,7 +191,8 @@ namespace ComResProSystem
         {
             if (Tb_goto.Text != "")
             {
-                int y = Convert.ToInt32(Tb_goto.Text);//页面框中的数
+                int y;
+                int.TryParse(Tb_goto.Text, out y);//页面框中的数
                 int count = Convert.ToInt32(Lb_Total.Text);//页面总数
                 if (y >= 1 && y <= count) 
                 {

@@ -80,6 +80,9 @@ namespace ComResProSystem
             }
             else
             {
+                Rp_Pro.DataSource = new List<object>();
+                Rp_Pro.DataBind();
+                div.Attributes.Add("style", "width:80%;margin:0px auto;display:none");
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('当前用户不存在下属!')", true);
             }
         }
@@ -114,7 +117,7 @@ namespace ComResProSystem
                     for (int i = 0; i < lst.Count; i++)
                     {
                         User user = (User)lst[i];
-                        Sql += "'" + user.UserName + "',";
+                        Sql += "'" + user.UserName.Replace("'", "''") + "',";
                     }
                     if (Sql != "")
                     {
@@ -132,12 +135,12 @@ namespace ComResProSystem
                     if (userpos == "部门主管")
                     {
                         //2 查询出属于当前登录人部门下的普通员工
-                        List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='" + logiuser.Part + "' and UserPos='普通员工'");
+                        List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='" + logiuser.Part.Replace("'", "''") + "' and UserPos='普通员工'");
                         //3 加入条件，如果当前登录的是admin,查询出所有的部门主管；如果登录的是部门主管，查询出其对应的部门的普通员工
                         for (int i = 0; i < lstusers.Count; i++)
                         {
                             User user = (User)lstusers[i];
-                            Sql += "'" + user.UserName + "',";
+                            Sql += "'" + user.UserName.Replace("'", "''") + "',";
                         }
                         if (Sql != "")
                         {
@@ -206,7 +209,8 @@ namespace ComResProSystem
         {
             if (Tb_goto.Text != "")
             {
-                int y = Convert.ToInt32(Tb_goto.Text);//页面框中的数
+                int y;
+                int.TryParse(Tb_goto.Text, out y);//页面框中的数
                 int count = Convert.ToInt32(Lb_Total.Text);//页面总数
                 if (y >= 1 && y <= count) //转到的数字在合理范围内
                 {
@@ -243,7 +247,7 @@ namespace ComResProSystem
             {
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('删除成功!')", true);
                 BindRpWorkpro(1);
-                Lb_Now.Text = "1";
+                PageCount(3);
                 setEnable();
             }
             else {

@@ -124,6 +124,7 @@ namespace ComResProSystem
             // Drops the trailing comma, e.g. "4,7," becomes "4,7".
             str = str.Substring(0, str.Length - 1);
              usebll.update("mail", "UserState=1", "ID in(" + str + ")");
+             Tbt_Select_Click(null, null);
         }
  
         //回到第一页

@@ -144,7 +144,7 @@ namespace ComResProSystem
             {
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "alert", "alert('删除成功！')", true);
                 BindEmail(1);
-                Lb_Now.Text = "1";
+                PageCount(3);
                 setEnable();
             }
             else

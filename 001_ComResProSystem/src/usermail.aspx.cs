@@ -29,9 +29,10 @@ namespace ComResProSystem
                 string id = idValue.ToString();
                 if (Request.QueryString["type"] == "in")
                 {
-                    usebll.update("mail", "State=1", "ID=" + id);
+                    usebll.update("mail", "State=1", "ID=" + id + " and Recipients=@p0", Session["UserName"]);
                     Lb_Type.Text = "发件人:";
-                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Senduser,MailContents,SendTime", "ID=" + id);
+                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Senduser,MailContents,SendTime", "ID=" + id + " and Recipients=@p0", Session["UserName"]);
+                    if (LS_USER.Count == 0) return;
                     Model.mail User = (Model.mail)LS_USER[0];
                     Lb_Senduser.Text = User.Senduser;
                     Lb_Theme.Text = User.Theme;
@@ -41,7 +42,8 @@ namespace ComResProSystem
                 else
                 {
                     Lb_Type.Text = "收件人:";
-                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Recipients,MailContents,SendTime", "ID=" + id);
+                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Recipients,MailContents,SendTime", "ID=" + id + " and Senduser=@p0", Session["UserName"]);
+                    if (LS_USER.Count == 0) return;
                     Model.mail User = (Model.mail)LS_USER[0];
                     Lb_Senduser.Text = User.Recipients;
                     Lb_Theme.Text = User.Theme;

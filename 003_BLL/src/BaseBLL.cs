@@ -177,9 +177,10 @@ namespace BLL
             return lst;
         }
 
-        public List<object> SelectObject(Type t, string table, string columns, string condition)
+        //values 依次作为条件中 @p0、@p1 ... 的值
+        public List<object> SelectObject(Type t, string table, string columns, string condition, params object[] values)
         {
-            return ToObjects(t, Query("SELECT " + columns + " FROM " + table + " WHERE " + condition));
+            return ToObjects(t, Query("SELECT " + columns + " FROM " + table + " WHERE " + condition, values));
         }
 
         /// <summary>

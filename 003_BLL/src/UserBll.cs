@@ -12,9 +12,9 @@ namespace BLL
             return Query(sql);
         }
 
-        public int update(string table, string set, string condition)
+        public int update(string table, string set, string condition, params object[] values)
         {
-            return Execute("UPDATE " + table + " SET " + set + " WHERE " + condition);
+            return Execute("UPDATE " + table + " SET " + set + " WHERE " + condition, values);
         }
 
         /// <summary>

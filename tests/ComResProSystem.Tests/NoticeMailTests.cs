@@ -31,6 +31,10 @@ namespace ComResProSystem.Tests
             Assert.Equal(3, b.Count(">年会"));
             b.Click("Ibt_Next");
             Assert.Contains(">年会4<", b.Html);
+            b.Link("删除");
+            Assert.Equal("1", b.Text("Lb_Now"));
+            Assert.Equal("1", b.Text("Lb_Total"));
+            Assert.Equal(3, b.Count(">年会"));
             b.Click("Ibt_select", "Tb_Begin", "2020-01-02", "Tb_End", "2020-01-04");
             Assert.Equal(2, b.Count(">年会"));
             Assert.Contains(">年会2<", b.Html);
@@ -96,6 +100,8 @@ namespace ComResProSystem.Tests
             Assert.Equal("senderA", b.Text("Lb_Senduser"));
             Assert.Equal("正文", b.Fields()["Tb_MailContents"]);
             Assert.Equal("1", Server.Sql("SELECT State FROM mail WHERE Theme='in1'"));
+            Browser.SignIn().Get("usermail.aspx?ID=" + Id("in2") + "&type=in");
+            Assert.Equal("0", Server.Sql("SELECT State FROM mail WHERE Theme='in2'"));
 
             b.Get("inbox.aspx");
             b.Link("删除所选", "Rp_mail$ctl00$Ck_Check", "on");

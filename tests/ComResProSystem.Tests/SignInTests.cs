@@ -40,6 +40,8 @@ namespace ComResProSystem.Tests
             Assert.Contains("当前操作人:admin", b.Get("Default.aspx"));
             b.Event("Lbt_cancel", "");
             Assert.EndsWith("/Login.aspx", b.Url.AbsolutePath);
+            b.Get("Tree.aspx");
+            Assert.EndsWith("/Login.aspx", b.Url.AbsolutePath);
 
             b = Browser.SignIn();
             string tree = b.Get("Tree.aspx");

@@ -127,12 +127,15 @@ namespace ComResProSystem.Tests
         public void PickAPersonByDepartment()
         {
             Server.AddUser("pick1", "财务部", "普通员工");
+            Server.AddUser("pick''2", "财务部", "普通员工");
             var b = Browser.SignIn();
             b.Get("SelectPerson.aspx");
             Assert.Contains(">财务部<", b.Html);
             Assert.DoesNotContain(">pick1<", b.Html);
             b.Link("财务部");
             Assert.Contains(">pick1<", b.Html);
+            b.Link("pick'2");
+            Assert.Contains("window.parent.returnValue='pick\\u00272'", b.Html);
         }
 
         [Fact]
@@ -161,6 +164,11 @@ namespace ComResProSystem.Tests
             string leaveId = Server.Sql("SELECT ID FROM UserLeave WHERE UserName='leave1'");
             b.Link("审核");
             Assert.Contains("LeaveDetail.aspx?ID=" + leaveId + "&&UserID=" + Id("leave1"), b.Html);
+
+            var staff = Browser.SignIn("leave2", "123456");
+            staff.Get("LeaveDetail.aspx?ID=" + leaveId + "&UserID=" + Id("leave1"));
+            Assert.DoesNotContain("操作成功", staff.Click("Ibt_submit", "Dd_Type", "同意离职"));
+            Assert.Equal("申请离职", Server.Sql("SELECT Applicationstate FROM UserLeave WHERE ID=" + leaveId));
 
             b.Get("LeaveDetail.aspx?ID=" + leaveId + "&UserID=" + Id("leave1"));
             Assert.Equal("人事部", b.Text("Lb_UserPart"));

@@ -25,8 +25,10 @@ namespace ComResProSystem.Tests
             }
             Assert.Equal(adder + "|内容1|1", Server.Sql("SELECT AddUser, Contents, AddTime IS NOT NULL FROM " + table + " WHERE Theme='" + adder + "1'"));
 
-            b.Get(show + ".aspx?ID=" + Id(table, adder + "2"));
-            Assert.Equal(adder + "2", b.Text("Lb_Theme"));
+            string id2 = Id(table, adder + "2");
+            Server.Sql("UPDATE " + table + " SET Theme='<i>" + adder + "2</i>' WHERE ID=" + id2);
+            b.Get(show + ".aspx?ID=" + id2);
+            Assert.Equal("<i>" + adder + "2</i>", b.Text("Lb_Theme"));
             Assert.Equal(adder, b.Text("Lb_AddUser"));
             Assert.Equal("内容2", b.Fields()["Tb_Contents"]);
 
@@ -34,6 +36,9 @@ namespace ComResProSystem.Tests
             b.Click(query, "Dd_ProType", own);
             Assert.Equal("2", b.Text("Lb_Total"));
             Assert.Contains("href='" + show + ".aspx?ID=" + Id(table, adder + "1") + "'", b.Html);
+            Assert.Contains(">&lt;i&gt;" + adder + "2&lt;/i&gt;<", b.Html);
+            b.Click("Ibt_goto", "Tb_goto", "x");
+            Assert.Equal("1", b.Text("Lb_Now"));
             b.Click("Ibt_Next");
             Assert.Contains(">" + adder + "4<", b.Html);
             b.Click("Ibt_Firsr");
@@ -59,8 +64,9 @@ namespace ComResProSystem.Tests
             Server.AddUser("subhead", "财务部", "部门主管");
             Server.AddUser("substaff", "财务部", "普通员工");
             Server.AddUser("subother", "人事部", "普通员工");
-            foreach (string u in new[] { "subhead", "substaff", "subother" })
-                Server.Sql("INSERT INTO WorkPro (Theme, AddUser) VALUES ('plan of " + u + "', '" + u + "');");
+            Server.AddUser("sub''s", "财务部", "普通员工");
+            foreach (string u in new[] { "subhead", "substaff", "subother", "sub''s" })
+                Server.Sql("INSERT INTO WorkPro (Theme, AddUser) VALUES ('plan of " + u + "', '" + u + "'); INSERT INTO WorkPlan (Theme, AddUser) VALUES ('sum of " + u + "', '" + u + "');");
 
             var b = Browser.SignIn();
             b.Get("WorkPro.aspx");
@@ -72,8 +78,12 @@ namespace ComResProSystem.Tests
             b.Get("WorkPro.aspx");
             b.Click("ImageButton1", "Dd_ProType", "下属工作计划");
             Assert.Contains(">plan of substaff<", b.Html);
+            Assert.Contains(">plan of sub&#39;s<", b.Html);
             Assert.DoesNotContain("plan of subother", b.Html);
             Assert.DoesNotContain("plan of subhead", b.Html);
+            b.Get("WorkPlan.aspx");
+            b.Click("Ibt_Select", "Dd_ProType", "下属工作总结");
+            Assert.Contains(">sum of sub&#39;s<", b.Html);
 
             b = Browser.SignIn("substaff", "123456");
             b.Get("WorkPro.aspx");
