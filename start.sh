@@ -4,8 +4,8 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
-web=$root/001_ComResProSystem/src
-[ -f "$web/bin/ComResProSystem.dll" ] || dotnet build "$root/001_ComResProSystem/ComResProSystem.csproj" >&2
+web=$root/ComResProSystem/src
+[ -f "$web/bin/ComResProSystem.dll" ] || dotnet build "$root/ComResProSystem/ComResProSystem.csproj" >&2
 [ -f "$web/App_Data/ComResPro.db" ] || sqlite3 "$web/App_Data/ComResPro.db" < "$web/App_Data/ComResPro.sql"
 run=$(mktemp -d)
 cat > "$run/nginx.conf" <<CONF

@@ -27,7 +27,7 @@ namespace ComResProSystem.Tests
 
         public Server()
         {
-            File.Delete(Path.Combine(Root, "001_ComResProSystem/src/App_Data/ComResPro.db"));
+            File.Delete(Path.Combine(Root, "ComResProSystem/src/App_Data/ComResPro.db"));
             process = Process.Start(new ProcessStartInfo("bash", "start.sh 8181") { WorkingDirectory = Root, UseShellExecute = false });
             for (int i = 0; i < 120; i++)
             {
@@ -42,7 +42,7 @@ namespace ComResProSystem.Tests
         /// <summary>Runs a query on the app's database with the sqlite3 shell.</summary>
         public static string Sql(string query)
         {
-            var p = Process.Start(new ProcessStartInfo("sqlite3", "001_ComResProSystem/src/App_Data/ComResPro.db")
+            var p = Process.Start(new ProcessStartInfo("sqlite3", "ComResProSystem/src/App_Data/ComResPro.db")
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
             p.StandardInput.WriteLine(query);
             p.StandardInput.Close();
