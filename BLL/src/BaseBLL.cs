@@ -152,7 +152,7 @@ namespace BLL
             return Execute("UPDATE " + table + " SET " + set + " WHERE " + condition, values);
         }
 
-        public int Delete0bject(string table, string condition)
+        public int DeleteObject(string table, string condition)
         {
             return Execute("DELETE FROM " + table + " WHERE " + condition);
         }
@@ -186,7 +186,7 @@ namespace BLL
         /// <summary>
         /// 分页查询：按 order 排序后第 pageIndex 页（从 1 开始），每页 pageSize 条
         /// </summary>
-        public List<object> SelctObjectByPage(Type t, string table, string columns, string condition, int pageIndex, int pageSize, string pk, string order)
+        public List<object> SelectObjectByPage(Type t, string table, string columns, string condition, int pageIndex, int pageSize, string pk, string order)
         {
             string sql = "SELECT * FROM (SELECT " + columns + ", ROW_NUMBER() OVER (ORDER BY " + order + ") AS RowNumber FROM " + table
                 + " WHERE " + condition + ") AS T WHERE RowNumber BETWEEN @p0 AND @p1";
@@ -205,7 +205,7 @@ namespace BLL
         /// <summary>
         /// 同意离职：申请状态改为“同意离职”并删除该用户，两者在同一事务中完成
         /// </summary>
-        public int AduitUserLeave(int id, int userId)
+        public int AuditUserLeave(int id, int userId)
         {
             using (DbConnection con = Open())
             using (DbTransaction tran = con.BeginTransaction())

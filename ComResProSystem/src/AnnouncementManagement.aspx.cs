@@ -72,7 +72,7 @@ namespace ComResProSystem
         public void BindAnnouncementinfo(int pageindex)
         {
             // Page size 3 must equal the 3 given to PageCount.
-            List<Object> lstblog = bll.SelctObjectByPage(typeof(Model.Announcement), "Announcement", "*", Contidion(), pageindex, 3, "ID", "ID");
+            List<Object> lstblog = bll.SelectObjectByPage(typeof(Model.Announcement), "Announcement", "*", Contidion(), pageindex, 3, "ID", "ID");
             Rp_Announcement.DataSource = lstblog;
             Rp_Announcement.DataBind();
 
@@ -180,7 +180,7 @@ namespace ComResProSystem
                 string recordNow = Lb_Now.Text;
                 // A return of 0 means the delete succeeded; only then is the total counted again and
                 // the current page, or the last one left, rebound.
-                if (bll.Delete0bject("Announcement", "ID=" + ID) == 0)
+                if (bll.DeleteObject("Announcement", "ID=" + ID) == 0)
                 {
                     Lb_Total.Text = Math.Max(1, bll.SelPageCount("Announcement", Contidion(), 3)).ToString();
                     Tb_goto.Text = Math.Min(Convert.ToInt32(recordNow), Convert.ToInt32(Lb_Total.Text)).ToString();

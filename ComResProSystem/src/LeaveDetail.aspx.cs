@@ -45,7 +45,7 @@ namespace ComResProSystem
                 int id = Convert.ToInt32(Request.QueryString["ID"]);
                 int UserID = Convert.ToInt32(Request.QueryString["UserID"]);
 
-                if (bll.AduitUserLeave(id, UserID) ==0)
+                if (bll.AuditUserLeave(id, UserID) ==0)
                 {
                     Response.Write("<script>alert('操作成功！');window.parent.returnValue='1';window.close();</script>");
                 }

@@ -52,7 +52,7 @@ namespace ComResProSystem
             string id = Request.QueryString["ID"];
             int userId;
             int.TryParse(id, out userId);
-            if (bll.Delete0bject("UserPermissions", "UserID="+userId+"") == 0)
+            if (bll.DeleteObject("UserPermissions", "UserID="+userId+"") == 0)
             {
                 foreach (RepeaterItem item in Rp_Permission.Items)
                 {

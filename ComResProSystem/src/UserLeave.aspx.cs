@@ -49,7 +49,7 @@ namespace ComResProSystem
 
         public void BindLeaveinfo(int pageindex) 
         {
-            List<Object> leavelist = bll.SelctObjectByPage(typeof(Model.UserLeave), "Userleave", "*", Condition(), pageindex, 3, "ID", "ID");
+            List<Object> leavelist = bll.SelectObjectByPage(typeof(Model.UserLeave), "Userleave", "*", Condition(), pageindex, 3, "ID", "ID");
             this.Repeater1.DataSource = leavelist;
             this.Repeater1.DataBind();
             if(leavelist.Count>0)

@@ -89,7 +89,7 @@ namespace ComResProSystem
         {
             // Page size 3 here must equal the 3 given to PageCount, or the total shown will not
             // match the rows bound.
-            List<object> UserList = bll.SelctObjectByPage(typeof(Model.User), "Users", "ID,UserName,Part,UserPos", Condition(), pageindex, 3, "ID", "ID");
+            List<object> UserList = bll.SelectObjectByPage(typeof(Model.User), "Users", "ID,UserName,Part,UserPos", Condition(), pageindex, 3, "ID", "ID");
             Rp_User.DataSource = UserList;
             Rp_User.DataBind();
 

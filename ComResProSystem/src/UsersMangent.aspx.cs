@@ -42,7 +42,7 @@ namespace ComResProSystem
 
         public void BindUsers(Type t, string TableName, string Cloumns, string Condition, int PageIndex, int PageCount, string PK, string Order)
         {
-            List<object> LS_menber = bll.SelctObjectByPage(t, TableName, Cloumns, Condition, PageIndex, PageCount, PK, Order);
+            List<object> LS_menber = bll.SelectObjectByPage(t, TableName, Cloumns, Condition, PageIndex, PageCount, PK, Order);
             this.Gv_User.DataSource = LS_menber;
             this.Gv_User.DataBind();
             if (LS_menber.Count > 0)
@@ -146,7 +146,7 @@ namespace ComResProSystem
         protected void Gv_User_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             string id = Gv_User.DataKeys[e.RowIndex].Value.ToString();
-            int i = bll.Delete0bject("Users", "ID=" + id);
+            int i = bll.DeleteObject("Users", "ID=" + id);
             if (i == 0)
             {
                 ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "ajaxjs", "alert('删除成功！')", true);

@@ -63,7 +63,7 @@ namespace ComResProSystem
         {
             if (Condition() != "")
             {
-                List<object> lstl = bll.SelctObjectByPage(typeof(Model.WorkPlan), "WorkPlan", "ID,Theme,Contents,AddUser,AddTime ", Condition(), pageindex, 3, "ID", "ID"); ;
+                List<object> lstl = bll.SelectObjectByPage(typeof(Model.WorkPlan), "WorkPlan", "ID,Theme,Contents,AddUser,AddTime ", Condition(), pageindex, 3, "ID", "ID"); ;
                 Rp_Plan.DataSource = lstl;
                 Rp_Plan.DataBind();
                 if (lstl.Count > 0)
@@ -225,7 +225,7 @@ namespace ComResProSystem
                 return;
             }
             ids = ids.Substring(0,ids.Length-1);
-            if (bll.Delete0bject("WorkPlan", "ID in(" + ids + ")") == 0)
+            if (bll.DeleteObject("WorkPlan", "ID in(" + ids + ")") == 0)
             {
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('删除成功！')", true);
                 BindPlan(1);

@@ -66,7 +66,7 @@ namespace ComResProSystem
         {
             if (Condition() != "")
             {
-                List<object> lst = bll.SelctObjectByPage(typeof(Model.WorkPro), "WorkPro", "ID,Theme,AddUser,Contents,AddTime", Condition(), pageindex, 3, "ID", "ID");
+                List<object> lst = bll.SelectObjectByPage(typeof(Model.WorkPro), "WorkPro", "ID,Theme,AddUser,Contents,AddTime", Condition(), pageindex, 3, "ID", "ID");
                 Rp_Pro.DataSource = lst;
                 Rp_Pro.DataBind();
                 if (lst.Count > 0)
@@ -243,7 +243,7 @@ namespace ComResProSystem
                 return;
             }
             ids = ids.Substring(0, ids.Length - 1);
-            if (bll.Delete0bject("WorkPro","ID in ("+ids+")") == 0)
+            if (bll.DeleteObject("WorkPro","ID in ("+ids+")") == 0)
             {
                 ClientScript.RegisterClientScriptBlock(GetType(), "alert", "alert('删除成功!')", true);
                 BindRpWorkpro(1);

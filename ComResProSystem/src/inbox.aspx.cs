@@ -40,7 +40,7 @@ namespace ComResProSystem
         protected void Bindmail(int pageindex)
         {
             // Page size 3 must equal the 3 given to Pagetotal.
-            List<Object> maillist = bll.SelctObjectByPage(typeof(Model.mail), "mail", "ID, Theme, MailContents, SendTime,Senduser,State", Condition(), pageindex, 3, "ID", "ID");
+            List<Object> maillist = bll.SelectObjectByPage(typeof(Model.mail), "mail", "ID, Theme, MailContents, SendTime,Senduser,State", Condition(), pageindex, 3, "ID", "ID");
             Rp_mail.DataSource = maillist;
             Rp_mail.DataBind();
             //如果没有找到记录就将页码，与翻页效果隐藏

@@ -31,7 +31,7 @@ namespace ComResProSystem
 
         protected void BindEmail(int pageindex)
         {
-            List<Object> userlist = bll.SelctObjectByPage(typeof(Model.mail), "mail","ID,Theme,Recipients,MailContents,SendTime", Condition(), pageindex, 3, "ID", "ID");
+            List<Object> userlist = bll.SelectObjectByPage(typeof(Model.mail), "mail","ID,Theme,Recipients,MailContents,SendTime", Condition(), pageindex, 3, "ID", "ID");
             this.Rp_mail.DataSource = userlist;
             this.Rp_mail.DataBind();
             if (userlist.Count > 0)
