@@ -80,8 +80,7 @@ namespace ComResProSystem
                 {
                     AjaxControlToolkit.HTMLEditor.Editor htmlEditor = (AjaxControlToolkit.HTMLEditor.Editor)control;
                     string StrID = htmlEditor.ID.Substring(3, htmlEditor.ID.Length - 3);
-                    string values = htmlEditor.Content;
-                    Ht.Add(StrID, values);
+                    Ht.Add(StrID, htmlEditor.Content);
                 }
             }
             Ht.Add("Author", Session["UserName"].ToString());

@@ -63,8 +63,7 @@ namespace ComResProSystem
                 {
                     AjaxControlToolkit.HTMLEditor.Editor t = (AjaxControlToolkit.HTMLEditor.Editor)c;
                     string key = t.ID.Substring(3, c.ID.Length - 3);
-                    string value = t.Content;
-                    dic.Add(key, value);
+                    dic.Add(key, t.Content);
                 }
             }
             return dic;

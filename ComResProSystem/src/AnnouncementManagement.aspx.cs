@@ -37,26 +37,26 @@ namespace ComResProSystem
             ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "ajaxjs", " var sReturn=window.showModalDialog('SelectPerson.aspx','window','dialogWidth:180px;dialogHeight:300px;help:0;scroll:1;status:no;');document.getElementById('" + Tb_Author.UniqueID + "').value=sReturn;", true);
         }
         //条件构造
-        protected string Contidion()
+        protected string Condition()
         {
             // Starting with "1=1" lets each filter be appended with " and".
-            string Condition = "1=1";
+            string condition = "1=1";
             if (Tb_Author.Text != "")
             {
-                Condition += " and Author='" + Tb_Author.Text.Replace("'", "''") + "'";
+                condition += " and Author='" + Tb_Author.Text.Replace("'", "''") + "'";
             }
             if (Tb_Title.Text != "")
             {
                 // Title is a contains match; the text is wrapped in "%" on both sides.
-                Condition += " and Title like '%" + Tb_Title.Text.Replace("'", "''") + "%'";
+                condition += " and Title like '%" + Tb_Title.Text.Replace("'", "''") + "%'";
             }
             // A date range is applied only when both bounds are entered; a single bound is
             // ignored.
             if (Tb_Begin.Text != "" && Tb_End.Text != "")
             {
-                Condition += " and ReleaseTime between '" + Tb_Begin.Text.Replace("'", "''") + "' and '" + Tb_End.Text.Replace("'", "''") + "'";
+                condition += " and ReleaseTime between '" + Tb_Begin.Text.Replace("'", "''") + "' and '" + Tb_End.Text.Replace("'", "''") + "'";
             }
-            return Condition;
+            return condition;
         }
         //查询按钮点击事件
         protected void Ibt_select_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -72,11 +72,11 @@ namespace ComResProSystem
         public void BindAnnouncementinfo(int pageindex)
         {
             // Page size 3 must equal the 3 given to PageCount.
-            List<Object> lstblog = bll.SelectObjectByPage(typeof(Model.Announcement), "Announcement", "*", Contidion(), pageindex, 3, "ID", "ID");
-            Rp_Announcement.DataSource = lstblog;
+            List<Object> announcementlist = bll.SelectObjectByPage(typeof(Model.Announcement), "Announcement", "*", Condition(), pageindex, 3, "ID", "ID");
+            Rp_Announcement.DataSource = announcementlist;
             Rp_Announcement.DataBind();
 
-            if (lstblog.Count > 0)
+            if (announcementlist.Count > 0)
             {
                 // The pager block is shown only when rows exist.
                 preup.Attributes.Add("style", "display:block;margin-right:5%;");
@@ -98,7 +98,7 @@ namespace ComResProSystem
         public void PageCount(int Page)
         {
             //总页数
-            Lb_Total.Text = bll.SelPageCount("Announcement", Contidion(), Page).ToString();
+            Lb_Total.Text = bll.SelPageCount("Announcement", Condition(), Page).ToString();
             //当前页
             Lb_Now.Text = "1";
         }
@@ -182,13 +182,11 @@ namespace ComResProSystem
                 // the current page, or the last one left, rebound.
                 if (bll.DeleteObject("Announcement", "ID=" + ID) == 0)
                 {
-                    Lb_Total.Text = Math.Max(1, bll.SelPageCount("Announcement", Contidion(), 3)).ToString();
+                    Lb_Total.Text = Math.Max(1, bll.SelPageCount("Announcement", Condition(), 3)).ToString();
                     Tb_goto.Text = Math.Min(Convert.ToInt32(recordNow), Convert.ToInt32(Lb_Total.Text)).ToString();
-                    object ag1 = null;
-                    ImageClickEventArgs ag2 = null;
-                    // The handler never reads its arguments, so null is passed; the current page
-                    // goes through the same 1..total range check.
-                    Ibt_goto_Click(ag1, ag2);
+                    // The handler never reads its arguments; the current page goes through the
+                    // same 1..total range check.
+                    Ibt_goto_Click(null, null);
                 }
 
             }

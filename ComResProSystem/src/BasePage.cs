@@ -27,10 +27,9 @@ namespace ComResProSystem
             {
                 if (con is TextBox)
                 {
-                    string temp = con.ID.Substring(3, con.ID.Length - 3);
+                    string key = con.ID.Substring(3, con.ID.Length - 3);
                     TextBox tb = (TextBox)con;
-                    string te = tb.Text;
-                    d.Add(temp, te);
+                    d.Add(key, tb.Text);
                 }
             }
             return d;

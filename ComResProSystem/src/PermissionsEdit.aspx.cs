@@ -36,11 +36,11 @@ namespace ComResProSystem
                     string AuthoID = Lbl_Autho.Text;
                     for (int i = 0; i < UPerlist.Count; i++)
                     {
-                        UserPermissions Perlist = (UserPermissions)UPerlist[i];
-                        if (AuthoID == Perlist.AuthorityID)
+                        UserPermissions Permission = (UserPermissions)UPerlist[i];
+                        if (AuthoID == Permission.AuthorityID)
                         {
-                            CheckBox Ck_Perlist = (CheckBox)item.FindControl("Ck_Check");
-                            Ck_Perlist.Checked = true;
+                            CheckBox Ck_Permission = (CheckBox)item.FindControl("Ck_Check");
+                            Ck_Permission.Checked = true;
                         }
                     }
                 }

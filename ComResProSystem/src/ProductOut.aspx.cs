@@ -24,11 +24,11 @@ namespace ComResProSystem
         {
             if (!IsPostBack)
             {
-                BingProName();
+                BindProName();
                 this.Tb_ProOutPreName.Text = Session["UserName"].ToString();
             }
         }
-        public void BingProName()
+        public void BindProName()
         {
             List<object> LS_ProName = bll.SelectObject(typeof(ProIn), "ProIn", "DISTINCT  ProName", "1=1");
             this.Dd_ProName.DataSource = LS_ProName;
@@ -67,8 +67,7 @@ namespace ComResProSystem
                 {
                     DropDownList d = (DropDownList)c;
                     string key = d.ID.Substring(3, c.ID.Length - 3);
-                    string value = d.Text;
-                    dic.Add(key, value);
+                    dic.Add(key, d.Text);
                 }
             }
             return dic;

@@ -31,8 +31,8 @@ namespace ComResProSystem
         {
             if (this.TreeView1.SelectedNode.Depth == 0)
             {
-                string str= TreeView1.SelectedValue;
-               DataTable dt= bll.gettable("SELECT UserName FROM dbo.Users WHERE Part='"+str.Replace("'", "''")+"'");
+                string part= TreeView1.SelectedValue;
+               DataTable dt= bll.gettable("SELECT UserName FROM dbo.Users WHERE Part='"+part.Replace("'", "''")+"'");
                TreeView1.SelectedNode.ChildNodes.Clear();
                foreach (DataRow dr in dt.Rows)
                {

@@ -31,9 +31,9 @@ namespace ComResProSystem
             // Depth 0 nodes are departments; their users are loaded as children on selection.
             if (Tv_Person.SelectedNode.Depth == 0)
             {
-                string sql = Tv_Person.SelectedValue;
+                string part = Tv_Person.SelectedValue;
                 // The department value has quotes doubled so it stays inside the SQL literal.
-                DataTable dt = userbll.gettable("SELECT UserName FROM dbo.Users WHERE Part='" + sql.Replace("'", "''") + "'");
+                DataTable dt = userbll.gettable("SELECT UserName FROM dbo.Users WHERE Part='" + part.Replace("'", "''") + "'");
                 //先将孩子遍历出来
                 TreeNode tnode = Tv_Person.SelectedNode;
                 tnode.ChildNodes.Clear();
@@ -74,8 +74,8 @@ namespace ComResProSystem
             List<Dictionary<string, string>> MessageList =baseinfo();
             for (int i = 0; i < MessageList.Count; i++)
             {
-                Object User = bll.CreateObject(typeof(Model.mail), MessageList[i]);
-                bll.SaveObject(User, "mail");
+                Object mail = bll.CreateObject(typeof(Model.mail), MessageList[i]);
+                bll.SaveObject(mail, "mail");
             }
             Tb_MailContents.Text = "";
             Tb_Recipients.Text = "";

@@ -30,7 +30,7 @@ namespace ComResProSystem
         {
             if (!IsPostBack)
             {
-                BingProName();
+                BindProName();
                 DataTable dt = ubll.Stocktaking("1=1");
                 this.Gv_Total.DataSource = dt;
                 this.Gv_Total.DataBind();
@@ -40,7 +40,7 @@ namespace ComResProSystem
             }
         }
 
-        public void BingProName()
+        public void BindProName()
         {
             List<object> LS_ProName = bll.SelectObject(typeof(ProIn), "ProIn", "DISTINCT  ProName", "1=1");
             this.Dd_ProName.DataSource = LS_ProName;

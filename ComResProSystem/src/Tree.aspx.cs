@@ -26,10 +26,10 @@ namespace ComResProSystem
                 root.Text = "企业资源管理平台";
                 root.Value = "0";
                 this.Tv_Per.Nodes.Add(root);
-                AddChirld(dv, root);//生成树形结构
+                AddChild(dv, root);//生成树形结构
             }
         }
-        protected void AddChirld(DataView dv, TreeNode node)
+        protected void AddChild(DataView dv, TreeNode node)
         {
             dv.RowFilter = "ParentID='" + node.Value + "'";
             foreach (DataRowView drv in dv)
@@ -46,7 +46,7 @@ namespace ComResProSystem
                 }
                 newnode.Expanded = false;
                 node.ChildNodes.Add(newnode);
-                AddChirld(dv, newnode);
+                AddChild(dv, newnode);
             }
         }
     }

@@ -189,8 +189,8 @@ namespace ComResProSystem
                 // the box.
                 int pagenow;
                 int.TryParse(Tb_goto.Text, out pagenow);
-                int pagecunt = Convert.ToInt32(Lb_Total.Text);
-                if (pagenow >= 1 && pagenow <= pagecunt)
+                int pagecount = Convert.ToInt32(Lb_Total.Text);
+                if (pagenow >= 1 && pagenow <= pagecount)
                 {
                     BindUser(pagenow);
                     Lb_Now.Text = pagenow.ToString();

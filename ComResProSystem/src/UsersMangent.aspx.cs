@@ -40,12 +40,12 @@ namespace ComResProSystem
             }
         }
 
-        public void BindUsers(Type t, string TableName, string Cloumns, string Condition, int PageIndex, int PageCount, string PK, string Order)
+        public void BindUsers(Type t, string TableName, string Columns, string Condition, int PageIndex, int PageCount, string PK, string Order)
         {
-            List<object> LS_menber = bll.SelectObjectByPage(t, TableName, Cloumns, Condition, PageIndex, PageCount, PK, Order);
-            this.Gv_User.DataSource = LS_menber;
+            List<object> LS_member = bll.SelectObjectByPage(t, TableName, Columns, Condition, PageIndex, PageCount, PK, Order);
+            this.Gv_User.DataSource = LS_member;
             this.Gv_User.DataBind();
-            if (LS_menber.Count > 0)
+            if (LS_member.Count > 0)
             {
                 this.preup.Attributes.Add("style", "display:block;margin-right:5%;");
             }
@@ -146,8 +146,7 @@ namespace ComResProSystem
         protected void Gv_User_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             string id = Gv_User.DataKeys[e.RowIndex].Value.ToString();
-            int i = bll.DeleteObject("Users", "ID=" + id);
-            if (i == 0)
+            if (bll.DeleteObject("Users", "ID=" + id) == 0)
             {
                 ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "ajaxjs", "alert('删除成功！')", true);
                 Ibt_select_Click(null, null);

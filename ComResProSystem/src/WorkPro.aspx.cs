@@ -129,13 +129,13 @@ namespace ComResProSystem
                 {
                     string userpos = "";
                     List<object> lstlogin = bll.SelectObject(typeof(User), "Users", "UserPos,Part", "UserName='" + Session["UserName"].ToString().Replace("'", "''") + "'");
-                    User logiuser = (User)lstlogin[0];
-                    userpos = logiuser.UserPos;
+                    User loginuser = (User)lstlogin[0];
+                    userpos = loginuser.UserPos;
                     //1 如果当前登录的是部门主管
                     if (userpos == "部门主管")
                     {
                         //2 查询出属于当前登录人部门下的普通员工
-                        List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='" + logiuser.Part.Replace("'", "''") + "' and UserPos='普通员工'");
+                        List<object> lstusers = bll.SelectObject(typeof(User), "Users", "UserName", "Part='" + loginuser.Part.Replace("'", "''") + "' and UserPos='普通员工'");
                         //3 加入条件，如果当前登录的是admin,查询出所有的部门主管；如果登录的是部门主管，查询出其对应的部门的普通员工
                         for (int i = 0; i < lstusers.Count; i++)
                         {

@@ -31,10 +31,10 @@ namespace ComResProSystem
 
         protected void BindEmail(int pageindex)
         {
-            List<Object> userlist = bll.SelectObjectByPage(typeof(Model.mail), "mail","ID,Theme,Recipients,MailContents,SendTime", Condition(), pageindex, 3, "ID", "ID");
-            this.Rp_mail.DataSource = userlist;
+            List<Object> maillist = bll.SelectObjectByPage(typeof(Model.mail), "mail","ID,Theme,Recipients,MailContents,SendTime", Condition(), pageindex, 3, "ID", "ID");
+            this.Rp_mail.DataSource = maillist;
             this.Rp_mail.DataBind();
-            if (userlist.Count > 0)
+            if (maillist.Count > 0)
             {
                 div.Attributes.Add("style", "width:90%;margin:0px auto;");
             }

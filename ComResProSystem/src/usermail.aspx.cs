@@ -31,24 +31,24 @@ namespace ComResProSystem
                 {
                     usebll.update("mail", "State=1", "ID=" + id + " and Recipients=@p0", Session["UserName"]);
                     Lb_Type.Text = "发件人:";
-                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Senduser,MailContents,SendTime", "ID=" + id + " and Recipients=@p0", Session["UserName"]);
-                    if (LS_USER.Count == 0) return;
-                    Model.mail User = (Model.mail)LS_USER[0];
-                    Lb_Senduser.Text = User.Senduser;
-                    Lb_Theme.Text = User.Theme;
-                    Lb_SendTime.Text = User.SendTime;
-                    Tb_MailContents.Text = User.MailContents;
+                    List<object> LS_Mail = bll.SelectObject(typeof(mail), "mail", "Theme,Senduser,MailContents,SendTime", "ID=" + id + " and Recipients=@p0", Session["UserName"]);
+                    if (LS_Mail.Count == 0) return;
+                    Model.mail Mail = (Model.mail)LS_Mail[0];
+                    Lb_Senduser.Text = Mail.Senduser;
+                    Lb_Theme.Text = Mail.Theme;
+                    Lb_SendTime.Text = Mail.SendTime;
+                    Tb_MailContents.Text = Mail.MailContents;
                 }
                 else
                 {
                     Lb_Type.Text = "收件人:";
-                    List<object> LS_USER = bll.SelectObject(typeof(mail), "mail", "Theme,Recipients,MailContents,SendTime", "ID=" + id + " and Senduser=@p0", Session["UserName"]);
-                    if (LS_USER.Count == 0) return;
-                    Model.mail User = (Model.mail)LS_USER[0];
-                    Lb_Senduser.Text = User.Recipients;
-                    Lb_Theme.Text = User.Theme;
-                    Lb_SendTime.Text = User.SendTime;
-                    Tb_MailContents.Text = User.MailContents;
+                    List<object> LS_Mail = bll.SelectObject(typeof(mail), "mail", "Theme,Recipients,MailContents,SendTime", "ID=" + id + " and Senduser=@p0", Session["UserName"]);
+                    if (LS_Mail.Count == 0) return;
+                    Model.mail Mail = (Model.mail)LS_Mail[0];
+                    Lb_Senduser.Text = Mail.Recipients;
+                    Lb_Theme.Text = Mail.Theme;
+                    Lb_SendTime.Text = Mail.SendTime;
+                    Tb_MailContents.Text = Mail.MailContents;
                 }
             }
         }
