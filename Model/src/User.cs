@@ -42,10 +42,10 @@ namespace Model
 
         public string UserBrith
         {
-            get { return Brith; }
-            set { Brith = value; }
+            get { return Birth; }
+            set { Birth = value; }
         }
-        public string Brith = null;
+        public string Birth = null;
 
         public string UserPos
         {
@@ -61,15 +61,12 @@ namespace Model
         }
         public string Tel = null;
 
-        /// <summary>
-        /// Part reads and writes the field UserPatr; the spellings differ but they are one value.
-        /// </summary>
         public string Part
         {
-            get { return UserPatr; }
-            set { UserPatr = value; }
+            get { return UserPart; }
+            set { UserPart = value; }
         }
-        public string UserPatr = null;
+        public string UserPart = null;
 
         public string Address
         {
